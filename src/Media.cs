@@ -7,7 +7,7 @@ namespace SoltaRen
 {
     public class Media : IDisposable
     {
-        private OpenCvSharp.VideoCapture capSource;
+        private VideoCapture capSource;
         public UInt16 capSourceFPS { get; }
         private bool disposedValue;
         public Media(string filename)
@@ -31,7 +31,7 @@ namespace SoltaRen
                     if (capSource.Read(mat))
                         return BitmapConverter.ToBitmap(mat);
                     return null;
-                };
+                }
             }
             catch (Exception)
             {
